@@ -72,7 +72,7 @@ namespace Visual_Code_Console
                     tw.Close();
                     // Opening the file by name relies on the shell's default handler for .txt
                     // files.
-                    Process.Start("preview.txt");
+                    Process.Start(new ProcessStartInfo("preview.txt") { UseShellExecute = true });
 
                     Environment.Exit(0);
                 }
