@@ -31,7 +31,8 @@ namespace Visual_Code_Console
                     // Any other input, including an empty line, redraws the title screen.
                     if (next == "create")
                         step = "createline";
-                    else if (next == "quit")
+                    // End of input leaves as 'quit' does, since no more lines can come.
+                    else if (next == "quit" || next == null)
                         Environment.Exit(0);
                 }
 
