@@ -69,7 +69,7 @@ namespace Visual_Code_Console
                 {
                     // Writes relative to the current directory and overwrites any earlier preview.
                     TextWriter tw = new StreamWriter("preview.txt");
-                    tw.WriteLine("" + build + "");
+                    tw.WriteLine(build);
                     tw.Close();
                     // Opening the file by name relies on the shell's default handler for .txt
                     // files.
